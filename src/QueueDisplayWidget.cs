@@ -4,7 +4,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Beeper.Widget.CusWidget;
 using Beeper.Widget.Lable;
-using Beeper.Widget.Modal;
 using Beeper.Model.Orders;
 using Timer = System.Windows.Forms.Timer;
 using Point = System.Drawing.Point;

@@ -3,7 +3,6 @@ using Beeper.Model;
 using Beeper.Service;
 using Hanssens.Net;
 using ReaLTaiizor.Controls;
-using ReaLTaiizor.Forms;
 using System.Windows.Forms;
 
 namespace Beeper

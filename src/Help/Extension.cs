@@ -22,7 +22,7 @@ namespace Beeper.Help
         /// <summary>
         /// Joins descriptions as "+a,b"; an empty list gives an empty string.
         /// </summary>
-        public static string MakingMethodDesc(List<OptionItem> ms)
+        public static string MakingMethodDesc(this List<OptionItem> ms)
         {
             string re = "";
             ms.ForEach(method => { re += method.Desc + ","; });

@@ -1,11 +1,9 @@
-using Beeper.Service.Orders;
 using Beeper.Help;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Padding = System.Windows.Forms.Padding;
 using System;
 using Beeper.Widget.Lable;
-using Beeper.Widget.Modal;
 using Beeper.Model.Orders;
 using Beeper.Service;
 
