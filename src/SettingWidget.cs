@@ -107,6 +107,8 @@ namespace Beeper
                 // canteen's printers from the same address.
                 labelDay.Click += (s, e) =>
                 {
+                    // Reloaded, so the values that the check boxes stored since are kept.
+                    storage = new LocalStorage(new LocalStorageConfiguration { Filename = "beller" });
                     storage.Store("serverIp", canteen.LocalServerIp);
                     label1.Text = canteen.Name + "," + canteen.LocalServerIp;
                     label1.Update();
@@ -146,6 +148,7 @@ namespace Beeper
                 // only for display.
                 labelDay.Click += (s, e) =>
                 {
+                    storage = new LocalStorage(new LocalStorageConfiguration { Filename = "beller" });
                     label2.Text = device.Desc + "|" + device.Ip;
                     label2.Update();
                     storage.Store("printerIp", device.Ip);
