@@ -7,4 +7,4 @@ top="$(cd "$(dirname "$0")" && pwd)"
 dotnet build "$top/Beeper.slnx" -nologo -v q
 mono "$top/stubs/OrderServer/bin/Debug/net48/OrderServer.exe" 5080 "$top/stubs/OrderServer/orders.json" tickets.bin &
 trap 'kill $!' EXIT
-xvfb-run -n 99 -s "${XVFB_SCREENS:--screen 0 1920x1080x24}" mono "$top/src/bin/Debug/net48/Beeper.exe"
+xvfb-run -n 99 -s "-ac ${XVFB_SCREENS:--screen 0 1920x1080x24}" mono "$top/src/bin/Debug/net48/Beeper.exe"
