@@ -79,7 +79,7 @@ namespace Beeper.Service
 
                 // The two headers differ only by the TAG line, which is printed when CallNum is
                 // not empty.
-                if (string.IsNullOrEmpty(order.CallNum))
+                if (order.CallNum == "")
                 {
                     await printer.WriteAsync(ByteSplicer.Combine(
                epson.CenterAlign(),
