@@ -7,8 +7,6 @@ namespace Beeper.Tests
 {
     public class SettingTests : Ui
     {
-        private static string[] Texts(Control panel) => panel.Controls.Cast<Control>().Select(control => control.Text).ToArray();
-
         [Fact]
         public void SettingsStoreCanteenPrinterAndChoices()
         {

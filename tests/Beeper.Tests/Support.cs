@@ -65,6 +65,9 @@ namespace Beeper.Tests
 
         public static List<OrderKitchenThumbnail> Waiting() => Wait(new OrderKitchenThumbnail().WatingCalledOrders(ServerFixture.Url));
 
+        /// <summary>The texts of a panel's controls, in order.</summary>
+        public static string[] Texts(Control panel) => panel.Controls.Cast<Control>().Select(control => control.Text).ToArray();
+
         /// <summary>Pumps window messages until done holds, failing after 15 s.</summary>
         public static void Until(Func<bool> done)
         {

@@ -8,8 +8,6 @@ namespace Beeper.Tests
 {
     public class WidgetTests : Ui
     {
-        private static string[] Texts(Control panel) => panel.Controls.Cast<Control>().Select(control => control.Text).ToArray();
-
         [Fact]
         public void CardShowsTitleRowsAndCall()
         {
