@@ -66,6 +66,7 @@ namespace Beeper
                               // Layout is suspended so the panel lays out once for the whole
                               // batch, not once per added card.
                               WatingCalledList.SuspendLayout();
+                              WatingCalledList.Controls.Cast<Control>().ToList().ForEach(one => one.Dispose());
                               WatingCalledList.Controls.Clear();
                               WatingCalledList.Controls.AddRange(controllers.ToArray());
                               WatingCalledList.ResumeLayout();
@@ -76,7 +77,11 @@ namespace Beeper
 
             catch (Exception ex)
             {
+                // The timer waits while the box is open, so later polls stack no more boxes on it.
+                var running = timer1.Enabled;
+                timer1.Stop();
                 MessageBox.Show(ex.Message ?? "");
+                timer1.Enabled = running;
                 return new List<OrderKitchenThumbnail>();
             }
 
@@ -100,6 +105,7 @@ namespace Beeper
                                       orderLabels.Add((Control)new OrderLabelWidget(order, 38, false, false, false));
                                   }
                                   this.flowLayoutPanel1.SuspendLayout();
+                                  this.flowLayoutPanel1.Controls.Cast<Control>().ToList().ForEach(one => one.Dispose());
                                   this.flowLayoutPanel1.Controls.Clear();
                                   this.flowLayoutPanel1.Controls.AddRange(orderLabels.ToArray());
                                   this.flowLayoutPanel1.ResumeLayout();

@@ -50,6 +50,7 @@ namespace Beeper
             // Suspending layout lets the clear and re-add trigger one layout pass rather than one
             // per label.
             doingPandel.SuspendLayout();
+            doingPandel.Controls.Cast<Control>().ToList().ForEach(one => one.Dispose());
             doingPandel.Controls.Clear(); // 清空之前的内容
             doingPandel.Controls.AddRange(doingList.ToArray()); // 逐个添加
             doingPandel.ResumeLayout();
@@ -58,6 +59,7 @@ namespace Beeper
                 .Select((one) => new OrderLabelWidget(one, 52, true, true, true)).ToList() ?? [];
 
             donePandel.SuspendLayout();
+            donePandel.Controls.Cast<Control>().ToList().ForEach(one => one.Dispose());
             donePandel.Controls.Clear(); // 清空之前的内容
             donePandel.Controls.AddRange(doneList.ToArray()); // 逐个添加
             donePandel.ResumeLayout();

@@ -19,10 +19,10 @@ namespace Beeper.Model
         /// </summary>
         public async Task<T> SendAsync<T>(string url)
         {
-            HttpClient httpClient = new HttpClient();
-            var request = new HttpRequestMessage(HttpMethod.Post, url);
+            using HttpClient httpClient = new HttpClient();
+            using var request = new HttpRequestMessage(HttpMethod.Post, url);
             request.Content = new StringContent(JsonConvert.SerializeObject(this), null, "application/json");
-            var response = await httpClient.SendAsync(request);
+            using var response = await httpClient.SendAsync(request);
             response.EnsureSuccessStatusCode();
             var result = JsonConvert.DeserializeObject<RepsonseData<T>>(await response.Content.ReadAsStringAsync());
             if (result == null)

@@ -63,7 +63,7 @@ namespace Beeper.Service
                     orderContent = orderContent.Append(epson.PrintLine("")).ToArray();
                     orderContent = orderContent.Append(epson.FeedLines(1)).ToArray();
 
-                    foreach (var item in orderItem.Items)
+                    foreach (var item in orderItem.Items ?? [])
                     {
                         var sdesc = (shortName ? item.Shortcut : item.Desc) + item.MakingMethods.MakingMethodDesc();
                         byte[] nline2 = encoding.GetBytes($"{sdesc.PadRight(42)}X{item.Qty}");

@@ -3,6 +3,7 @@ using Beeper.Service;
 using Beeper.Widget.OrderCard;
 using ReaLTaiizor.Controls;
 using System.Diagnostics;
+using System.Net.NetworkInformation;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -23,6 +24,26 @@ namespace Beeper.Tests
                 .Select(card => card.Controls[0].Text.Split(' ')[0]);
             Assert.NotEmpty(orders);
             Assert.Equal(Waiting().Select(order => $"{order.SerialNumber}"), titles);
+            // Each poll closes its connection.
+            Assert.DoesNotContain(IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections(), connection => connection.RemoteEndPoint.Port == 5080 && connection.State == TcpState.Established);
+
+            // A changed list replaces the cards, and the old ones are released.
+            var card = Private<FlowLayoutPanel>(main, "WatingCalledList").Controls[0];
+            main.DoingOrders = [];
+            Wait((Task<List<OrderKitchenThumbnail>>)Call(main, "loadWatingCallOrdersAndFreshWattingPandel"));
+            Assert.True(card.IsDisposed);
+        }
+
+        [Fact]
+        public void UnreachableServerShowsOneErrorAtATimeAndPollsOn()
+        {
+            var main = ShowMain("http://127.0.0.1:5081", "127.0.0.1");
+            using var boxes = new Boxes(6);
+            Click(Private<Control>(main, "materialFloatingActionButton3"));
+            Until(() => boxes.Most > 0);
+
+            Assert.Equal(1, boxes.Most);
+            Assert.True(Private<System.Windows.Forms.Timer>(main, "timer1").Enabled);
         }
 
         [Fact]
@@ -84,6 +105,17 @@ namespace Beeper.Tests
             Until(() => Ticket(before).EndsWith("\u001dVA\u0001"));
             Assert.DoesNotContain("TAG:", Ticket(before));
             Assert.Contains("叉燒飯+走蔥".PadRight(42) + "X1", Ticket(before));
+
+            // An item without a sub-item list prints alone.
+            var single = Order(25);
+            single.Items.ForEach(item => item.Items = null);
+            before = Length();
+            using (new Boxes(0))
+            {
+                Assert.Equal(105, Wait(new PrintInvoice(Url, false).PrintAndDoneTicket(single, "127.0.0.1")));
+            }
+            Until(() => Ticket(before).EndsWith("\u001dVA\u0001"));
+            Assert.Contains("Lunch Box".PadRight(42) + "X1", Ticket(before));
         }
 
         /// <summary>Clicks the card's CALL button and waits for its handler to finish.</summary>

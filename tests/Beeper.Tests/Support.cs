@@ -39,6 +39,32 @@ namespace Beeper.Tests
     }
 
     /// <summary>
+    /// Counts the message boxes open at once, on a timer that ticks inside their modal loops, and
+    /// closes the newest once the first has been open for the given seconds.
+    /// </summary>
+    public sealed class Boxes : IDisposable
+    {
+        private readonly System.Windows.Forms.Timer timer = new() { Interval = 100 };
+        private DateTime? since;
+
+        public Boxes(double seconds)
+        {
+            timer.Tick += (s, e) =>
+            {
+                var open = Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "MessageBoxForm").ToList();
+                Most = Math.Max(Most, open.Count);
+                since = open.Count == 0 ? null : since ?? DateTime.Now;
+                if (DateTime.Now - since >= TimeSpan.FromSeconds(seconds)) open.Last().Close();
+            };
+            timer.Start();
+        }
+
+        public int Most { get; private set; }
+
+        public void Dispose() => timer.Dispose();
+    }
+
+    /// <summary>
     /// Each test starts with no stored settings and the window messages pumped on its own thread,
     /// and closes the windows it opened.
     /// </summary>

@@ -22,6 +22,12 @@ namespace Beeper.Tests
 
             var shortCard = new OrderCardWidget(Order(22), ServerFixture.Url, false, false, true).Generate();
             Assert.Equal(["KS X2", "FR+No salt X2", "AJ X2"], shortCard.Controls.OfType<TwoColumnsLabelWidget>().Select(row => string.Join(" ", Texts(row))));
+
+            // An item may come without a sub-item list.
+            var single = Order(22);
+            single.Items.ForEach(item => item.Items = null);
+            var singleCard = new OrderCardWidget(single, ServerFixture.Url, false, false, false).Generate();
+            Assert.Equal(["Kids Set X2"], singleCard.Controls.OfType<TwoColumnsLabelWidget>().Select(row => string.Join(" ", Texts(row))));
         }
 
         [Fact]
@@ -52,6 +58,9 @@ namespace Beeper.Tests
 
             Call(main, "freshDongLabels");
             Assert.Equal(["22"], Texts(Private<FlowLayoutPanel>(main, "flowLayoutPanel1")));
+            var served = Private<FlowLayoutPanel>(main, "flowLayoutPanel1").Controls[0];
+            Call(main, "freshDongLabels");
+            Assert.True(served.IsDisposed);
 
             var history = new HistoryForm();
             history.Show();
@@ -62,6 +71,9 @@ namespace Beeper.Tests
             queue.Show();
             Application.DoEvents();
             Call(queue, "timer1_Tick", null, EventArgs.Empty);
+            var shown = new[] { Private<ContentWrapDisplay>(queue, "doingPandel").Controls[0], Private<ContentWrapDisplay>(queue, "donePandel").Controls[0] };
+            Call(queue, "timer1_Tick", null, EventArgs.Empty);
+            Assert.All(shown, label => Assert.True(label.IsDisposed));
             Assert.Equal(["23"], Texts(Private<ContentWrapDisplay>(queue, "doingPandel")));
             Assert.Equal(["22"], Texts(Private<ContentWrapDisplay>(queue, "donePandel")));
         }

@@ -44,13 +44,13 @@ namespace Beeper.Model.Orders
         {
             try
             {
-                HttpClient httpClient = new HttpClient();
-                var request = new HttpRequestMessage(HttpMethod.Post, host + "/canteen/order/list/watingCalled");
+                using HttpClient httpClient = new HttpClient();
+                using var request = new HttpRequestMessage(HttpMethod.Post, host + "/canteen/order/list/watingCalled");
                 // The server still expects an action parameter map even when no filter is sent.
                 var reqData = new PostData() { ActionParam = new Dictionary<string, string>() };
                 var content = new StringContent(JsonConvert.SerializeObject(reqData), null, "application/json");
                 request.Content = content;
-                var response = await httpClient.SendAsync(request);
+                using var response = await httpClient.SendAsync(request);
                 response.EnsureSuccessStatusCode();
                 RepsonseData<List<OrderKitchenThumbnail>> result = JsonConvert.DeserializeObject<RepsonseData<List<OrderKitchenThumbnail>>>(await response.Content.ReadAsStringAsync());
                 if (result != null)
@@ -79,13 +79,13 @@ namespace Beeper.Model.Orders
         {
             try
             {
-                HttpClient httpClient = new HttpClient();
-                var request = new HttpRequestMessage(HttpMethod.Post, host + "/canteen/order/modify/printed");
+                using HttpClient httpClient = new HttpClient();
+                using var request = new HttpRequestMessage(HttpMethod.Post, host + "/canteen/order/modify/printed");
                 // This endpoint takes the key "id", while the called endpoint takes "orderId".
                 var reqData = new PostData() { ActionParam = new Dictionary<string, string>() { { "id", $"{orderId}" } } };
                 var content = new StringContent(JsonConvert.SerializeObject(reqData), null, "application/json");
                 request.Content = content;
-                var response = await httpClient.SendAsync(request);
+                using var response = await httpClient.SendAsync(request);
                 response.EnsureSuccessStatusCode();
                 RepsonseData<int> result = JsonConvert.DeserializeObject<RepsonseData<int>>(await response.Content.ReadAsStringAsync());
                 if (result != null)
@@ -115,12 +115,12 @@ namespace Beeper.Model.Orders
         {
             try
             {
-                HttpClient httpClient = new HttpClient();
-                var request = new HttpRequestMessage(HttpMethod.Post, host + "/canteen/order/modify/called");
+                using HttpClient httpClient = new HttpClient();
+                using var request = new HttpRequestMessage(HttpMethod.Post, host + "/canteen/order/modify/called");
                 var reqData = new PostData() { ActionParam = new Dictionary<string, string>() { { "orderId", $"{orderId}" } } };
                 var content = new StringContent(JsonConvert.SerializeObject(reqData), null, "application/json");
                 request.Content = content;
-                var response = await httpClient.SendAsync(request);
+                using var response = await httpClient.SendAsync(request);
                 response.EnsureSuccessStatusCode();
                 RepsonseData<int> result = JsonConvert.DeserializeObject<RepsonseData<int>>(await response.Content.ReadAsStringAsync());
                 if (result != null)

@@ -87,7 +87,7 @@ namespace Beeper.Widget.OrderCard
 
                 // pointer is shared with the outer loop, so sub-items sit directly under their
                 // parent item.
-                item.Items.ForEach((innerItem) =>
+                item.Items?.ForEach((innerItem) =>
                 {
                     var innerContent = "";
                     var innerQty = "";
