@@ -143,7 +143,7 @@ namespace Beeper
             components = new System.ComponentModel.Container();
             materialFloatingActionButton1 = new ReaLTaiizor.Controls.MaterialFloatingActionButton();
             CanteenName = new Label();
-            WatingCalledList = new FlowLayoutPanel();
+            WaitingCalledList = new FlowLayoutPanel();
             bigLabel1 = new ReaLTaiizor.Controls.BigLabel();
             flowLayoutPanel1 = new FlowLayoutPanel();
             bigLabel2 = new ReaLTaiizor.Controls.BigLabel();
@@ -186,14 +186,14 @@ namespace Beeper
             CanteenName.TabIndex = 6;
             CanteenName.Text = "Canteen";
             // 
-            // WatingCalledList
+            // WaitingCalledList
             // 
-            WatingCalledList.AutoScroll = true;
-            WatingCalledList.Location = new Point(27, 108);
-            WatingCalledList.Margin = new Padding(2, 3, 2, 3);
-            WatingCalledList.Name = "WatingCalledList";
-            WatingCalledList.Size = new Size(1129, 937);
-            WatingCalledList.TabIndex = 7;
+            WaitingCalledList.AutoScroll = true;
+            WaitingCalledList.Location = new Point(27, 108);
+            WaitingCalledList.Margin = new Padding(2, 3, 2, 3);
+            WaitingCalledList.Name = "WaitingCalledList";
+            WaitingCalledList.Size = new Size(1129, 937);
+            WaitingCalledList.TabIndex = 7;
             // 
             // bigLabel1
             // 
@@ -384,7 +384,7 @@ namespace Beeper
             Controls.Add(bigLabel2);
             Controls.Add(flowLayoutPanel1);
             Controls.Add(bigLabel1);
-            Controls.Add(WatingCalledList);
+            Controls.Add(WaitingCalledList);
             Controls.Add(CanteenName);
             DoubleBuffered = true;
             FormBorderStyle = FormBorderStyle.None;
@@ -399,7 +399,7 @@ namespace Beeper
         #endregion
 
         private Label CanteenName;
-        private System.Windows.Forms.FlowLayoutPanel WatingCalledList;
+        private System.Windows.Forms.FlowLayoutPanel WaitingCalledList;
         private ReaLTaiizor.Controls.BigLabel bigLabel1;
         private ReaLTaiizor.Controls.MaterialFloatingActionButton materialFloatingActionButton1;
         private FlowLayoutPanel flowLayoutPanel1;

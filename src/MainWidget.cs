@@ -42,17 +42,17 @@ namespace Beeper
 
         }
 
-        private async Task<List<OrderKitchenThumbnail>> loadWatingCallOrdersAndFreshWattingPandel()
+        private async Task<List<OrderKitchenThumbnail>> loadWaitingCalledOrdersAndFreshWaitingPanel()
         {
           
 
             try
             {
-                List<OrderKitchenThumbnail> orders = await new OrderKitchenThumbnail().WatingCalledOrders(localServerIp);
+                List<OrderKitchenThumbnail> orders = await new OrderKitchenThumbnail().WaitingCalledOrders(localServerIp);
 
                 // Cards are rebuilt only when the set of serial numbers changes. This keeps
                 // existing cards from being recreated every five seconds.
-                if (!IsEaual(DoingOrders, orders))
+                if (!IsEqual(DoingOrders, orders))
                 {
                     DoingOrders = orders;
                   
@@ -65,11 +65,11 @@ namespace Beeper
                     });
                               // Layout is suspended so the panel lays out once for the whole
                               // batch, not once per added card.
-                              WatingCalledList.SuspendLayout();
-                              WatingCalledList.Controls.Cast<Control>().ToList().ForEach(one => one.Dispose());
-                              WatingCalledList.Controls.Clear();
-                              WatingCalledList.Controls.AddRange(controllers.ToArray());
-                              WatingCalledList.ResumeLayout();
+                              WaitingCalledList.SuspendLayout();
+                              WaitingCalledList.Controls.Cast<Control>().ToList().ForEach(one => one.Dispose());
+                              WaitingCalledList.Controls.Clear();
+                              WaitingCalledList.Controls.AddRange(controllers.ToArray());
+                              WaitingCalledList.ResumeLayout();
                 }
                 return orders;
 
@@ -92,7 +92,7 @@ namespace Beeper
         /// ones. At 12:03:00 the cutoff is 12:00:00, and an order stamped exactly 12:00:00 goes to
         /// history.
         /// </summary>
-        private void freshDongLabels()
+        private void freshDoneLabels()
         {
             var orderLabels = new List<Control>();
             var line = DateTime.Now.AddSeconds(-1 * 180);
@@ -134,7 +134,7 @@ namespace Beeper
                     // The fetched list comes back even when the cards were not rebuilt, so
                     // unprinted orders are still retried on every poll. After a fetch error it is
                     // empty, so nothing prints that round.
-                    var orders = await loadWatingCallOrdersAndFreshWattingPandel();
+                    var orders = await loadWaitingCalledOrdersAndFreshWaitingPanel();
 
                     if (printIsAvailable)
                     {
@@ -155,7 +155,7 @@ namespace Beeper
             }
 
             if (now % 2 == 0)
-                freshDongLabels();
+                freshDoneLabels();
 
         }
 
@@ -237,19 +237,18 @@ namespace Beeper
         /// [1,2] matches [2,1] but not [1,3]. An order whose items change under the same serial
         /// number does not trigger a rebuild.
         /// </summary>
-        private bool IsEaual(List<OrderKitchenThumbnail> list1, List<OrderKitchenThumbnail> list2)
+        private bool IsEqual(List<OrderKitchenThumbnail> list1, List<OrderKitchenThumbnail> list2)
         {
 
             if (list1.Count == list2.Count)
             {
-                var eaual = true;
+                var equal = true;
                 foreach (var item in list1)
                 {
-                    var iequal = list2.FirstOrDefault(one => one.SerialNumber == item.SerialNumber) != null;
-                    eaual = eaual && iequal;
+                    equal = equal && list2.FirstOrDefault(one => one.SerialNumber == item.SerialNumber) != null;
 
                 }
-                return eaual;
+                return equal;
             }
             return false;
         }

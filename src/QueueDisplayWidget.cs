@@ -16,8 +16,8 @@ namespace Beeper
         /// The left panel lists DoingOrders and the right panel lists DoneOrders. Both are rebuilt
         /// on every tick.
         /// </summary>
-        private readonly ContentWrapDisplay doingPandel = new ContentWrapDisplay(60, 150);
-        private readonly ContentWrapDisplay donePandel = new ContentWrapDisplay(990, 150);
+        private readonly ContentWrapDisplay doingPanel = new ContentWrapDisplay(60, 150);
+        private readonly ContentWrapDisplay donePanel = new ContentWrapDisplay(990, 150);
 
         public QueueDisplayWidget()
         {
@@ -49,20 +49,20 @@ namespace Beeper
 
             // Suspending layout lets the clear and re-add trigger one layout pass rather than one
             // per label.
-            doingPandel.SuspendLayout();
-            doingPandel.Controls.Cast<Control>().ToList().ForEach(one => one.Dispose());
-            doingPandel.Controls.Clear(); // 清空之前的内容
-            doingPandel.Controls.AddRange(doingList.ToArray()); // 逐个添加
-            doingPandel.ResumeLayout();
+            doingPanel.SuspendLayout();
+            doingPanel.Controls.Cast<Control>().ToList().ForEach(one => one.Dispose());
+            doingPanel.Controls.Clear(); // 清空之前的内容
+            doingPanel.Controls.AddRange(doingList.ToArray()); // 逐个添加
+            doingPanel.ResumeLayout();
 
             var doneList = main?.DoneOrders
                 .Select((one) => new OrderLabelWidget(one, 52, true, true, true)).ToList() ?? [];
 
-            donePandel.SuspendLayout();
-            donePandel.Controls.Cast<Control>().ToList().ForEach(one => one.Dispose());
-            donePandel.Controls.Clear(); // 清空之前的内容
-            donePandel.Controls.AddRange(doneList.ToArray()); // 逐个添加
-            donePandel.ResumeLayout();
+            donePanel.SuspendLayout();
+            donePanel.Controls.Cast<Control>().ToList().ForEach(one => one.Dispose());
+            donePanel.Controls.Clear(); // 清空之前的内容
+            donePanel.Controls.AddRange(doneList.ToArray()); // 逐个添加
+            donePanel.ResumeLayout();
         }
 
         protected override void OnShown(EventArgs e)
@@ -75,8 +75,8 @@ namespace Beeper
 
             Controls.Add(p1);
             Controls.Add(p2);
-            Controls.Add(donePandel);
-            Controls.Add(doingPandel);
+            Controls.Add(donePanel);
+            Controls.Add(doingPanel);
             // The timer starts only after the background image loads. If loading throws, the error
             // is swallowed and the panels stay empty.
             try

@@ -18,9 +18,9 @@ namespace Beeper.Tests
         public void PollShowsOneCardPerWaitingOrder()
         {
             var main = ShowMain(Url, "127.0.0.1");
-            var orders = Wait((Task<List<OrderKitchenThumbnail>>)Call(main, "loadWatingCallOrdersAndFreshWattingPandel"));
+            var orders = Wait((Task<List<OrderKitchenThumbnail>>)Call(main, "loadWaitingCalledOrdersAndFreshWaitingPanel"));
 
-            var titles = Private<FlowLayoutPanel>(main, "WatingCalledList").Controls.OfType<OrderCardWidget>()
+            var titles = Private<FlowLayoutPanel>(main, "WaitingCalledList").Controls.OfType<OrderCardWidget>()
                 .Select(card => card.Controls[0].Text.Split(' ')[0]);
             Assert.NotEmpty(orders);
             Assert.Equal(Waiting().Select(order => $"{order.SerialNumber}"), titles);
@@ -28,9 +28,9 @@ namespace Beeper.Tests
             Assert.DoesNotContain(IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections(), connection => connection.RemoteEndPoint.Port == 5080 && connection.State == TcpState.Established);
 
             // A changed list replaces the cards, and the old ones are released.
-            var card = Private<FlowLayoutPanel>(main, "WatingCalledList").Controls[0];
+            var card = Private<FlowLayoutPanel>(main, "WaitingCalledList").Controls[0];
             main.DoingOrders = [];
-            Wait((Task<List<OrderKitchenThumbnail>>)Call(main, "loadWatingCallOrdersAndFreshWattingPandel"));
+            Wait((Task<List<OrderKitchenThumbnail>>)Call(main, "loadWaitingCalledOrdersAndFreshWaitingPanel"));
             Assert.True(card.IsDisposed);
         }
 

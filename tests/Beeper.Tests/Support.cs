@@ -89,7 +89,7 @@ namespace Beeper.Tests
         public static OrderKitchenThumbnail Order(int serialNumber) =>
             JObject.Parse(File.ReadAllText("orders.json"))["Orders"].ToObject<List<OrderKitchenThumbnail>>().Single(one => one.SerialNumber == serialNumber);
 
-        public static List<OrderKitchenThumbnail> Waiting() => Wait(new OrderKitchenThumbnail().WatingCalledOrders(ServerFixture.Url));
+        public static List<OrderKitchenThumbnail> Waiting() => Wait(new OrderKitchenThumbnail().WaitingCalledOrders(ServerFixture.Url));
 
         /// <summary>The texts of a panel's controls, in order.</summary>
         public static string[] Texts(Control panel) => panel.Controls.Cast<Control>().Select(control => control.Text).ToArray();

@@ -56,10 +56,10 @@ namespace Beeper.Tests
             }
             main.DoingOrders = [Order(23)];
 
-            Call(main, "freshDongLabels");
+            Call(main, "freshDoneLabels");
             Assert.Equal(["22"], Texts(Private<FlowLayoutPanel>(main, "flowLayoutPanel1")));
             var served = Private<FlowLayoutPanel>(main, "flowLayoutPanel1").Controls[0];
-            Call(main, "freshDongLabels");
+            Call(main, "freshDoneLabels");
             Assert.True(served.IsDisposed);
 
             var history = new HistoryForm();
@@ -71,11 +71,11 @@ namespace Beeper.Tests
             queue.Show();
             Application.DoEvents();
             Call(queue, "timer1_Tick", null, EventArgs.Empty);
-            var shown = new[] { Private<ContentWrapDisplay>(queue, "doingPandel").Controls[0], Private<ContentWrapDisplay>(queue, "donePandel").Controls[0] };
+            var shown = new[] { Private<ContentWrapDisplay>(queue, "doingPanel").Controls[0], Private<ContentWrapDisplay>(queue, "donePanel").Controls[0] };
             Call(queue, "timer1_Tick", null, EventArgs.Empty);
             Assert.All(shown, label => Assert.True(label.IsDisposed));
-            Assert.Equal(["23"], Texts(Private<ContentWrapDisplay>(queue, "doingPandel")));
-            Assert.Equal(["22"], Texts(Private<ContentWrapDisplay>(queue, "donePandel")));
+            Assert.Equal(["23"], Texts(Private<ContentWrapDisplay>(queue, "doingPanel")));
+            Assert.Equal(["22"], Texts(Private<ContentWrapDisplay>(queue, "donePanel")));
         }
     }
 }

@@ -40,7 +40,7 @@ namespace Beeper.Model.Orders
         /// Returns the waiting orders oldest update first; a null response body throws, and HTTP
         /// errors surface through EnsureSuccessStatusCode.
         /// </summary>
-        public async Task<List<OrderKitchenThumbnail>> WatingCalledOrders(string host)
+        public async Task<List<OrderKitchenThumbnail>> WaitingCalledOrders(string host)
         {
             try
             {
