@@ -26,9 +26,9 @@ namespace Beeper
             var data = mw?.HistoryOrders.Where(one => one.KitchenDateTime.CompareTo(dt) > 0).ToList() ?? new List<OrderKitchenThumbnail>();
             // Reversed so the newest order comes first.
             data.Reverse();
-            var temp = data.Select(one => new OrderLabelWidget(one, 36, true, false, false)).ToList();
+            var labels = data.Select(one => new OrderLabelWidget(one, 36, true, false, false)).ToList();
             historyPanel1.Controls.Clear();
-            historyPanel1.Controls.AddRange(temp.ToArray());
+            historyPanel1.Controls.AddRange(labels.ToArray());
         }
     }
 }

@@ -77,7 +77,7 @@ namespace Beeper
                     showSetting();
                 }
           
-                var sf = new QueueDisplayWidget();
+                var queueDisplay = new QueueDisplayWidget();
 
                 var monitors = Screen.AllScreens;
 
@@ -85,12 +85,12 @@ namespace Beeper
                 if (monitors.Length == 2)
                 {
                     var rect = monitors[1].Bounds;
-                    sf.SetBounds(rect.X + 1920, rect.Y, 1920, 1080);
-                    sf.SetDesktopLocation(rect.X, rect.Y);
-                    sf.Width = 1920;
-                    sf.Height = 1080;
-                    sf.StartPosition = FormStartPosition.Manual;
-                    sf.Show();
+                    queueDisplay.SetBounds(rect.X + 1920, rect.Y, 1920, 1080);
+                    queueDisplay.SetDesktopLocation(rect.X, rect.Y);
+                    queueDisplay.Width = 1920;
+                    queueDisplay.Height = 1080;
+                    queueDisplay.StartPosition = FormStartPosition.Manual;
+                    queueDisplay.Show();
                 }
 
                 if (storage.Exists("playSound"))

@@ -56,19 +56,19 @@ namespace Beeper
                 {
                     DoingOrders = orders;
                   
-                    var controllers = new List<Control>();
+                    var cards = new List<Control>();
                     DoingOrders.ForEach(order =>
                     {
                         // playSound, hkSound and shortName are copied into each card when it is
                         // built. Toggling them later affects only cards created after the toggle.
-                        controllers.Add((Control)new OrderCardWidget(order, localServerIp, playSound, hkSound,shortName).Generate());
+                        cards.Add((Control)new OrderCardWidget(order, localServerIp, playSound, hkSound,shortName).Generate());
                     });
                               // Layout is suspended so the panel lays out once for the whole
                               // batch, not once per added card.
                               WaitingCalledList.SuspendLayout();
                               WaitingCalledList.Controls.Cast<Control>().ToList().ForEach(one => one.Dispose());
                               WaitingCalledList.Controls.Clear();
-                              WaitingCalledList.Controls.AddRange(controllers.ToArray());
+                              WaitingCalledList.Controls.AddRange(cards.ToArray());
                               WaitingCalledList.ResumeLayout();
                 }
                 return orders;
@@ -95,10 +95,10 @@ namespace Beeper
         private void freshDoneLabels()
         {
             var orderLabels = new List<Control>();
-            var line = DateTime.Now.AddSeconds(-1 * 180);
-            var tookout = DoneOrders.Where((one) => { return one.KitchenDateTime.CompareTo(line) <= 0; }).ToList();
+            var cutoff = DateTime.Now.AddSeconds(-1 * 180);
+            var tookout = DoneOrders.Where((one) => { return one.KitchenDateTime.CompareTo(cutoff) <= 0; }).ToList();
             HistoryOrders.AddRange(tookout);
-            this.DoneOrders = this.DoneOrders.Where((one) => { return one.KitchenDateTime.CompareTo(line) > 0; }).ToList();
+            this.DoneOrders = this.DoneOrders.Where((one) => { return one.KitchenDateTime.CompareTo(cutoff) > 0; }).ToList();
 
                                   foreach (var order in DoneOrders)
                                   {
@@ -312,11 +312,11 @@ namespace Beeper
 
         private void historyButton_Click(object sender, EventArgs e)
         {
-            var sf = new HistoryForm();
+            var historyForm = new HistoryForm();
            
-            sf.StartPosition = FormStartPosition.CenterScreen;
-            sf.TopMost = true;
-            sf.Show();
+            historyForm.StartPosition = FormStartPosition.CenterScreen;
+            historyForm.TopMost = true;
+            historyForm.Show();
 
         }
 

@@ -98,14 +98,14 @@ namespace Beeper
             flowLayoutPanel1.Controls.Clear();
             foreach (var canteen in canteens)
             {
-                var labelDay = new Label();
-                labelDay.Text = canteen.Id + "/" + canteen.Name;
-                labelDay.Width = 260;
-                labelDay.Height = 30;
-                labelDay.Font = new Font("Arial", 14, FontStyle.Bold);
+                var canteenLabel = new Label();
+                canteenLabel.Text = canteen.Id + "/" + canteen.Name;
+                canteenLabel.Width = 260;
+                canteenLabel.Height = 30;
+                canteenLabel.Font = new Font("Arial", 14, FontStyle.Bold);
                 // Choosing a canteen saves its LocalServerIp as serverIp, then loads that
                 // canteen's printers from the same address.
-                labelDay.Click += (s, e) =>
+                canteenLabel.Click += (s, e) =>
                 {
                     // Reloaded, so the values that the check boxes stored since are kept.
                     storage = new LocalStorage(new LocalStorageConfiguration { Filename = "beller" });
@@ -116,7 +116,7 @@ namespace Beeper
                     generateDevices(canteen, storage);
                 };
 
-                flowLayoutPanel1.Controls.Add(labelDay);
+                flowLayoutPanel1.Controls.Add(canteenLabel);
             }
         }
 
@@ -140,13 +140,13 @@ namespace Beeper
             flowLayoutPanel2.Controls.Clear();
             foreach (var device in printers)
             {
-                var labelDay = new Label();
-                labelDay.Width = 200;
-                labelDay.Text = device.Desc + "," + device.Ip;
-                labelDay.Font = new Font("Arial", 16, FontStyle.Bold);
+                var printerLabel = new Label();
+                printerLabel.Width = 200;
+                printerLabel.Text = device.Desc + "," + device.Ip;
+                printerLabel.Font = new Font("Arial", 16, FontStyle.Bold);
                 // Choosing a printer saves only its Ip under printerIp. The description is used
                 // only for display.
-                labelDay.Click += (s, e) =>
+                printerLabel.Click += (s, e) =>
                 {
                     storage = new LocalStorage(new LocalStorageConfiguration { Filename = "beller" });
                     label2.Text = device.Desc + "|" + device.Ip;
@@ -155,7 +155,7 @@ namespace Beeper
                     storage.Persist();
                 };
 
-                flowLayoutPanel2.Controls.Add(labelDay);
+                flowLayoutPanel2.Controls.Add(printerLabel);
             }
         }
     }
