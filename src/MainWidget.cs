@@ -61,7 +61,7 @@ namespace Beeper
                     {
                         // playSound, hkSound and shortName are copied into each card when it is
                         // built. Toggling them later affects only cards created after the toggle.
-                        cards.Add((Control)new OrderCardWidget(order, localServerIp, playSound, hkSound,shortName).Generate());
+                        cards.Add(new OrderCardWidget(order, localServerIp, playSound, hkSound,shortName).Generate());
                     });
                               // Layout is suspended so the panel lays out once for the whole
                               // batch, not once per added card.
@@ -95,14 +95,14 @@ namespace Beeper
         private void freshDoneLabels()
         {
             var orderLabels = new List<Control>();
-            var cutoff = DateTime.Now.AddSeconds(-1 * 180);
+            var cutoff = DateTime.Now.AddSeconds(-180);
             var tookout = DoneOrders.Where((one) => { return one.KitchenDateTime.CompareTo(cutoff) <= 0; }).ToList();
             HistoryOrders.AddRange(tookout);
             this.DoneOrders = this.DoneOrders.Where((one) => { return one.KitchenDateTime.CompareTo(cutoff) > 0; }).ToList();
 
                                   foreach (var order in DoneOrders)
                                   {
-                                      orderLabels.Add((Control)new OrderLabelWidget(order, 38, false, false, false));
+                                      orderLabels.Add(new OrderLabelWidget(order, 38, false, false, false));
                                   }
                                   this.flowLayoutPanel1.SuspendLayout();
                                   this.flowLayoutPanel1.Controls.Cast<Control>().ToList().ForEach(one => one.Dispose());

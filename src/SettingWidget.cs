@@ -50,11 +50,10 @@ namespace Beeper
             base.OnShown(e);
             try
             {
-                var config = new LocalStorageConfiguration
+                var storage = new LocalStorage(new LocalStorageConfiguration
                 {
                     Filename = "beller"
-                };
-                var storage = new LocalStorage(config);
+                });
 
                 // Missing keys default to true. Assigning Checked raises CheckedChanged when the
                 // value changes, so the handler writes that value back to the store.

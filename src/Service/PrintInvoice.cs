@@ -74,7 +74,7 @@ namespace Beeper.Service
 
 
 
-                    orderContent = orderContent.Append(epson.FeedLines(1)).ToArray(); ;
+                    orderContent = orderContent.Append(epson.FeedLines(1)).ToArray();
                 });
 
                 // The two headers differ only by the TAG line, which is printed when CallNum is
